@@ -1,0 +1,37 @@
+using Actualitzador_NORVOLIO;
+using System;
+using System.Data.SQLite;
+using System.IO;
+using System.Runtime.CompilerServices;
+
+namespace Actualitzador_NORVOLIO;
+
+class C_DatabaseUpdater
+{
+    private string dbPath = @"C:\NORVOLIO\Data\database.db";
+    private string scriptPath = @"C:\NORVOLIO\Updates\update.sql";
+
+    public void ApplyUpdate()
+    {
+        try
+        {
+            string connectionString = $"Data Source={dbPath};Version=3;";
+            string sql = File.ReadAllText(scriptPath);
+
+            using (var conn = new SQLiteConnection(connectionString))
+            {
+                conn.Open();
+                using (var cmd = new SQLiteCommand(sql, conn))
+                {
+                    cmd.ExecuteNonQuery();
+                }
+            }
+
+            C_Logger.Info("Script SQL aplicat correctament.");
+        }
+        catch (Exception ex)
+        {
+            C_Logger.Error($"Error aplicant script SQL: {ex.Message}");
+        }
+    }
+}

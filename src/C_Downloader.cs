@@ -1,0 +1,69 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+
+namespace Actualitzador_NORVOLIO;
+
+class C_Downloader
+{
+    public string BaseUrl { get; set; } =
+        "https://updates.example/main/";
+    public string LocalPath { get; set; } = "";
+
+    public bool DownloadFile(string fileName)
+    {
+        string url = BaseUrl + Uri.EscapeDataString(fileName);
+
+        try
+        {
+            string localFile = CombineInside(LocalPath, fileName);
+
+            using (var wc = new WebClient())
+            {
+                wc.DownloadFile(url, localFile);
+            }
+            return File.Exists(localFile);
+        }
+        catch (Exception ex)
+        {
+            C_Logger.Log($"Error descarregant {fileName}: {ex.Message}", "INFO");
+            return false;
+        }
+    }
+
+    private static string CombineInside(string basePath, string fileName)
+    {
+        string combined = Path.Combine(basePath, fileName);
+        string baseFull = Path.GetFullPath(string.IsNullOrEmpty(basePath) ? "." : basePath);
+        string prefix = Path.EndsInDirectorySeparator(baseFull) ? baseFull : baseFull + Path.DirectorySeparatorChar;
+        string full = Path.GetFullPath(Path.Combine(baseFull, fileName));
+        if (!full.StartsWith(prefix, StringComparison.OrdinalIgnoreCase))
+        {
+            throw new IOException($"El camí {fileName} queda fora de la carpeta de destinació.");
+        }
+        return combined;
+    }
+
+    public void DownloadFiles(List<string> files, Action<int> updateProgress)
+    {
+        int total = files.Count;
+        int descargats = 0;
+
+        foreach (var file in files)
+        {
+            bool ok = DownloadFile(file);
+
+            if (!ok)
+            {
+                C_Logger.Log($"No s'ha pogut descarregar: {file}", "INFO");
+            }
+
+            descargats++;
+            int porcentatge = (int)((float)descargats / total * 100);
+
+            updateProgress(porcentatge);
+        }
+    }
+
+}

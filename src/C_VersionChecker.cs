@@ -1,0 +1,46 @@
+using Actualitzador_NORVOLIO;
+using System;
+using System.IO;
+using System.Net;
+using System.Threading.Tasks;
+
+namespace Actualitzador_NORVOLIO;
+
+public class C_VersionChecker
+{
+    public static string remoteUrl = "https://updates.example/refs/heads/main/version.txt";
+
+    public static async Task<bool> CheckForUpdates()
+    {
+        string localVersion = File.ReadAllText("version.txt");
+        string remoteVersion;
+        bool update = false;
+        if (InternetDisponible())
+        {
+            using (WebClient wc = new WebClient())
+            {
+                remoteVersion = wc.DownloadString(remoteUrl).Trim();
+            }
+            localVersion = localVersion.Replace("\r", "").Replace("\n", "");
+            remoteVersion = remoteVersion.Replace("\r", "").Replace("\n", "");
+            update = localVersion!= remoteVersion;
+        }
+        return update;
+    }
+    public static bool InternetDisponible()
+    {
+        try
+        {
+            // Intentem connectar a un servidor molt estable
+            using (var client = new WebClient())
+            using (client.OpenRead("http://www.google.com"))
+            {
+                return true;
+            }
+        }
+        catch
+        {
+            return false;
+        }
+    }
+}
