@@ -44,7 +44,7 @@ class C_FileManager
     {
         string combined = Path.Combine(basePath, fileName);
         string baseFull = Path.GetFullPath(string.IsNullOrEmpty(basePath) ? "." : basePath);
-        string prefix = Path.EndsInDirectorySeparator(baseFull) ? baseFull : baseFull + Path.DirectorySeparatorChar;
+        string prefix = baseFull.EndsWith(Path.DirectorySeparatorChar.ToString()) ? baseFull : baseFull + Path.DirectorySeparatorChar;
         string full = Path.GetFullPath(Path.Combine(baseFull, fileName));
         if (!full.StartsWith(prefix, StringComparison.OrdinalIgnoreCase))
         {

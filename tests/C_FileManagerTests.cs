@@ -1,0 +1,33 @@
+using Actualitzador_NORVOLIO;
+using Xunit;
+
+namespace Actualitzador_NORVOLIO.Tests;
+
+public class C_FileManagerTests
+{
+    [Fact]
+    public void MoveFiles_MouElsFitxersAmbBackupINoSurtDeLaCarpeta()
+    {
+        string arrel = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+        var manager = new C_FileManager
+        {
+            SourcePath = Path.Combine(arrel, "Updates"),
+            TargetPath = Path.Combine(arrel, "App"),
+            BackupPath = Path.Combine(arrel, "Backup"),
+        };
+        Directory.CreateDirectory(manager.SourcePath);
+        Directory.CreateDirectory(manager.TargetPath);
+        File.WriteAllText(Path.Combine(manager.SourcePath, "a.txt"), "nou");
+        File.WriteAllText(Path.Combine(manager.SourcePath, "b.txt"), "b");
+        File.WriteAllText(Path.Combine(manager.TargetPath, "a.txt"), "vell");
+        File.WriteAllText(Path.Combine(arrel, "x"), "fora");
+
+        manager.MoveFiles(new List<string> { "a.txt", "b.txt", "../x" });
+
+        Assert.Equal("nou", File.ReadAllText(Path.Combine(manager.TargetPath, "a.txt")));
+        Assert.Equal("b", File.ReadAllText(Path.Combine(manager.TargetPath, "b.txt")));
+        Assert.Equal("vell", File.ReadAllText(Path.Combine(manager.BackupPath, "a.txt")));
+        Assert.False(File.Exists(Path.Combine(manager.SourcePath, "a.txt")));
+        Assert.Equal("fora", File.ReadAllText(Path.Combine(arrel, "x")));
+    }
+}
