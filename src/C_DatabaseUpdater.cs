@@ -8,8 +8,8 @@ namespace Actualitzador_NORVOLIO;
 
 class C_DatabaseUpdater
 {
-    private string dbPath = @"C:\NORVOLIO\Data\database.db";
-    private string scriptPath = @"C:\NORVOLIO\Updates\update.sql";
+    private string dbPath = Path.Combine(C_Logger.rootPath, "Data", "database.db");
+    private string scriptPath = Path.Combine(C_Logger.rootPath, "Updates", "update.sql");
 
     public void ApplyUpdate()
     {

@@ -8,7 +8,7 @@ namespace Actualitzador_NORVOLIO;
 class C_Downloader
 {
     public string BaseUrl { get; set; } =
-        "https://updates.example/main/";
+        C_VersionChecker.updateUrl + "main/";
     public string LocalPath { get; set; } = "";
 
     public bool DownloadFile(string fileName)

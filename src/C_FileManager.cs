@@ -6,9 +6,9 @@ namespace Actualitzador_NORVOLIO;
 
 class C_FileManager
 {
-    public string SourcePath { get; set; } = @"C:\NORVOLIO\Updates\";
-    public string TargetPath { get; set; } = @"C:\NORVOLIO\App\";
-    public string BackupPath { get; set; } = @"C:\NORVOLIO\Backup\";
+    public string SourcePath { get; set; } = Path.Combine(C_Logger.rootPath, "Updates");
+    public string TargetPath { get; set; } = Path.Combine(C_Logger.rootPath, "App");
+    public string BackupPath { get; set; } = Path.Combine(C_Logger.rootPath, "Backup");
 
     /// <summary>
     /// Mou un fitxer gestionant-ne el backup i també la creació de carpetes.

@@ -5,7 +5,8 @@ namespace Actualitzador_NORVOLIO;
 
 class C_Logger
 {
-    private static readonly string logPath = @"C:\NORVOLIO\Logs\actualitzador.log";
+    public static readonly string rootPath = Environment.GetEnvironmentVariable("NORVOLIO_ROOT") ?? @"C:\NORVOLIO";
+    private static readonly string logPath = Path.Combine(rootPath, "Logs", "actualitzador.log");
 
     public static void Log(string message, string level = "INFO")
     {

@@ -27,7 +27,7 @@ internal class C_ManifestReader
 
     public async Task<List<string>> GetFilesToDownload()
     {
-        string manifestUrl = "https://updates.example/refs/heads/main/manifest.json";
+        string manifestUrl = C_VersionChecker.updateUrl + "refs/heads/main/manifest.json";
 
         try
         {

@@ -7,7 +7,7 @@ namespace Actualitzador_NORVOLIO;
 
 class C_ReportUpdater
 {
-    private string dllPath = @"C:\NORVOLIO\Updates\ReportUpdater.dll";
+    private string dllPath = Path.Combine(C_Logger.rootPath, "Updates", "ReportUpdater.dll");
 
     public void UpdateReports()
     {

@@ -8,7 +8,9 @@ namespace Actualitzador_NORVOLIO;
 
 public class C_VersionChecker
 {
-    public static string remoteUrl = "https://updates.example/refs/heads/main/version.txt";
+    public static string updateUrl = Environment.GetEnvironmentVariable("NORVOLIO_UPDATE_URL") ?? "https://updates.example/";
+    public static string internetUrl = Environment.GetEnvironmentVariable("NORVOLIO_INTERNET_URL") ?? "http://www.google.com";
+    public static string remoteUrl = updateUrl + "refs/heads/main/version.txt";
 
     public static async Task<bool> CheckForUpdates()
     {
@@ -33,7 +35,7 @@ public class C_VersionChecker
         {
             // Intentem connectar a un servidor molt estable
             using (var client = new WebClient())
-            using (client.OpenRead("http://www.google.com"))
+            using (client.OpenRead(internetUrl))
             {
                 return true;
             }

@@ -7,8 +7,8 @@ namespace Actualitzador_NORVOLIO;
 
 class C_VersionUpdater
 {
-    private string versionFilePath = @"C:\NORVOLIO\App\version.txt";
-    private string manifestPath = @"C:\NORVOLIO\update_manifest.json";
+    private string versionFilePath = Path.Combine(C_Logger.rootPath, "App", "version.txt");
+    private string manifestPath = Path.Combine(C_Logger.rootPath, "update_manifest.json");
 
     public class ManifestModel
     {

@@ -3,12 +3,14 @@ using Xunit;
 
 namespace Actualitzador_NORVOLIO.Tests;
 
+[Collection("NORVOLIO")]
 public class C_FileManagerTests
 {
     [Fact]
     public void MoveFiles_MouElsFitxersAmbBackupINoSurtDeLaCarpeta()
     {
-        string arrel = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+        Entorn.Buidar();
+        string arrel = Entorn.Arrel;
         var manager = new C_FileManager
         {
             SourcePath = Path.Combine(arrel, "Updates"),
