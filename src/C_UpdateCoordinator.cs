@@ -11,7 +11,7 @@ class C_UpdateCoordinator
     /// <summary>
     /// Executa el procés remot d'actualització.
     /// </summary>
-    public async void ExecuteUpdate(Action<int> updateProgress)
+    public async Task ExecuteUpdate(Action<int> updateProgress)
     {
         C_Logger.Info("Inici del procés d'actualització.");
 
@@ -26,11 +26,11 @@ class C_UpdateCoordinator
         }
 
         // 2. Descarregar fitxers
-        var downloader = new C_Downloader();
+        var fileManager = new C_FileManager();
+        var downloader = new C_Downloader { LocalPath = fileManager.SourcePath };
         downloader.DownloadFiles(filesToDownload,updateProgress);
 
         // 3. Moure fitxers
-        var fileManager = new C_FileManager();
         fileManager.MoveFiles(filesToDownload);
 
         // 4. Scripts SQL

@@ -55,9 +55,9 @@ namespace Actualitzador_NORVOLIO
                 return;
             }
 
-            var downloader = new C_Downloader();
+            var coordinator = new C_UpdateCoordinator();
 
-            downloader.DownloadFiles(files, percentatge =>
+            await coordinator.ExecuteUpdate(percentatge =>
             {
                
                 ProgressBar_Actualitzacio.Value = percentatge;
