@@ -17,12 +17,10 @@ public class C_FileManagerTests
             TargetPath = Path.Combine(arrel, "App"),
             BackupPath = Path.Combine(arrel, "Backup"),
         };
-        Directory.CreateDirectory(manager.SourcePath);
-        Directory.CreateDirectory(manager.TargetPath);
-        File.WriteAllText(Path.Combine(manager.SourcePath, "a.txt"), "nou");
-        File.WriteAllText(Path.Combine(manager.SourcePath, "b.txt"), "b");
-        File.WriteAllText(Path.Combine(manager.TargetPath, "a.txt"), "vell");
-        File.WriteAllText(Path.Combine(arrel, "x"), "fora");
+        Entorn.Escriure("a.txt", "nou", manager.SourcePath);
+        Entorn.Escriure("b.txt", "b", manager.SourcePath);
+        Entorn.Escriure("a.txt", "vell", manager.TargetPath);
+        Entorn.Escriure("x", "fora", arrel);
 
         manager.MoveFiles(new List<string> { "a.txt", "b.txt", "../x" });
 

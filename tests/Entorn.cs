@@ -40,12 +40,11 @@ public sealed class Entorn : IDisposable
     }
 
     /// <summary>Escriu un fitxer a la carpeta indicada (per defecte, la del servidor).</summary>
-    public static string Escriure(string cami, string contingut, string carpeta = null)
+    public static void Escriure(string cami, string contingut, string carpeta = null)
     {
         string fitxer = Path.Combine(carpeta ?? Servidor, cami);
         Directory.CreateDirectory(Path.GetDirectoryName(fitxer));
         File.WriteAllText(fitxer, contingut);
-        return fitxer;
     }
 
     public static int PortLliure()
