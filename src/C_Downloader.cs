@@ -13,11 +13,12 @@ class C_Downloader
 
     public bool DownloadFile(string fileName)
     {
-        string url = BaseUrl + Uri.EscapeDataString(fileName);
+        string url = BaseUrl + string.Join("/", fileName.Split('/', '\\').Select(Uri.EscapeDataString));
 
         try
         {
             string localFile = CombineInside(LocalPath, fileName);
+            Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(localFile)));
 
             using (var wc = new WebClient())
             {
@@ -57,6 +58,7 @@ class C_Downloader
             if (!ok)
             {
                 C_Logger.Log($"No s'ha pogut descarregar: {file}", "INFO");
+                throw new IOException($"No s'ha pogut descarregar: {file}");
             }
 
             descargats++;

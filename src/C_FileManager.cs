@@ -25,7 +25,7 @@ class C_FileManager
             Directory.CreateDirectory(Path.GetDirectoryName(backupFile));
 
             // Backup del fitxer existent
-            if (File.Exists(targetFile))
+            if (File.Exists(targetFile) && File.Exists(sourceFile))
             {
                 File.Copy(targetFile, backupFile, overwrite: true);
                 File.Delete(targetFile);
@@ -37,6 +37,7 @@ class C_FileManager
         catch (Exception ex)
         {
             C_Logger.Log($"Error movent {fileName}: {ex.Message}", "INFO");
+            throw;
         }
     }
 

@@ -21,7 +21,15 @@ public class C_VersionChecker
         {
             using (WebClient wc = new WebClient())
             {
-                remoteVersion = wc.DownloadString(remoteUrl).Trim();
+                try
+                {
+                    remoteVersion = wc.DownloadString(remoteUrl).Trim();
+                }
+                catch (WebException ex)
+                {
+                    C_Logger.Error($"Error llegint la versió remota: {ex.Message}");
+                    return false;
+                }
             }
             localVersion = localVersion.Replace("\r", "").Replace("\n", "");
             remoteVersion = remoteVersion.Replace("\r", "").Replace("\n", "");

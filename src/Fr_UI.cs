@@ -57,12 +57,20 @@ namespace Actualitzador_NORVOLIO
 
             var coordinator = new C_UpdateCoordinator();
 
-            await coordinator.ExecuteUpdate(percentatge =>
+            try
             {
-               
-                ProgressBar_Actualitzacio.Value = percentatge;
+                await coordinator.ExecuteUpdate(percentatge =>
+                {
+                   
+                    ProgressBar_Actualitzacio.Value = percentatge;
+                    return;
+                });
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show($"Error en l'actualització: {ex.Message}");
                 return;
-            });
+            }
 
             // Actualitzar la versió local després de tots els fitxers
             string remoteVersion;

@@ -22,10 +22,10 @@ public class C_UpdateCoordinatorTests
     [Fact]
     public async Task ExecuteUpdate_MouFaBackupAplicaElScriptIDesaLaVersio()
     {
-        Preparar("{\"files\":[{\"path\":\"a.dll\"},{\"path\":\"b.txt\"}]}",
+        Preparar("{\"files\":[{\"path\":\"a.dll\"},{\"path\":\"sub/b.txt\"}]}",
             "CREATE TABLE Canvis (Nom TEXT); INSERT INTO Canvis VALUES ('fet');");
         Entorn.Escriure("main/a.dll", "a nou");
-        Entorn.Escriure("main/b.txt", "b nou");
+        Entorn.Escriure("main/sub/b.txt", "b nou");
         Entorn.Escriure("a.dll", "a vell", Arrel("App"));
         var progres = new List<int>();
 
@@ -33,7 +33,7 @@ public class C_UpdateCoordinatorTests
 
         Assert.Equal(new[] { 50, 100 }, progres);
         Assert.Equal("a nou", File.ReadAllText(Arrel("App", "a.dll")));
-        Assert.Equal("b nou", File.ReadAllText(Arrel("App", "b.txt")));
+        Assert.Equal("b nou", File.ReadAllText(Arrel("App", "sub", "b.txt")));
         Assert.Equal("a vell", File.ReadAllText(Arrel("Backup", "a.dll")));
         using (var conn = new SQLiteConnection($"Data Source={Arrel("Data", "database.db")}"))
         {
@@ -49,14 +49,22 @@ public class C_UpdateCoordinatorTests
     }
 
     [Fact]
-    public async Task ExecuteUpdate_SegueixDespresDelsErrors()
+    public async Task ExecuteUpdate_ParaSiFallaUnaDescarregaISegueixSiFallaElScript()
     {
-        Preparar("{\"files\":[{\"path\":\"../x\"}]}", "AIXO NO ES SQL;");
+        Preparar("{\"files\":[{\"path\":\"a.dll\"}]}", "");
+        Entorn.Escriure("a.dll", "a vell", Arrel("App"));
+        await Assert.ThrowsAsync<IOException>(() => new C_UpdateCoordinator().ExecuteUpdate(_ => { }));
+        Assert.Equal("a vell", File.ReadAllText(Arrel("App", "a.dll")));
+        Assert.False(File.Exists(Arrel("App", "version.txt")));
+
+        Preparar("{\"files\":[{\"path\":\"../x\"}]}", "");
         Entorn.Escriure("x", "fora");
-
-        await new C_UpdateCoordinator().ExecuteUpdate(_ => { });
-
+        await Assert.ThrowsAsync<IOException>(() => new C_UpdateCoordinator().ExecuteUpdate(_ => { }));
         Assert.False(File.Exists(Arrel("x")));
+
+        Preparar("{\"files\":[{\"path\":\"x\"}]}", "AIXO NO ES SQL;");
+        Entorn.Escriure("main/x", "x");
+        await new C_UpdateCoordinator().ExecuteUpdate(_ => { });
         string log = File.ReadAllText(Arrel("Logs", "actualitzador.log"));
         Assert.Contains("[ERROR] Error aplicant script SQL", log);
         Assert.Contains("[WARNING] DLL de ReportUpdater no trobada.", log);

@@ -7,7 +7,7 @@ namespace Actualitzador_NORVOLIO.Tests;
 public class C_VersionCheckerTests
 {
     [Fact]
-    public async Task CheckForUpdates_ComparaAmbElServidorNomesAmbConnexio()
+    public async Task CheckForUpdates_ComparaAmbElServidorNomesSiRespon()
     {
         Entorn.Buidar();
         Entorn.Escriure("version.txt", "1.0\r\n", Entorn.Arrel);
@@ -15,6 +15,9 @@ public class C_VersionCheckerTests
         Assert.True(await C_VersionChecker.CheckForUpdates());
 
         Entorn.Escriure("refs/heads/main/version.txt", "1.0\n");
+        Assert.False(await C_VersionChecker.CheckForUpdates());
+
+        File.Delete(Path.Combine(Entorn.Servidor, "refs/heads/main/version.txt"));
         Assert.False(await C_VersionChecker.CheckForUpdates());
 
         Entorn.Escriure("refs/heads/main/version.txt", "1.1\n");

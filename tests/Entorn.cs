@@ -63,8 +63,10 @@ public sealed class Entorn : IDisposable
             HttpListenerContext context;
             try { context = await listener.GetContextAsync(); }
             catch (Exception) { return; }
-            string fitxer = Path.Combine(Servidor, Uri.UnescapeDataString(context.Request.Url.AbsolutePath).TrimStart('/'));
-            if (File.Exists(fitxer))
+            string cami = context.Request.RawUrl;
+            string fitxer = Path.Combine(Servidor, Uri.UnescapeDataString(cami).TrimStart('/'));
+            // Com molts servidors de fitxers, no accepta barres codificades (%2F) dins del camí.
+            if (File.Exists(fitxer) && cami.IndexOf("%2F", StringComparison.OrdinalIgnoreCase) < 0)
             {
                 byte[] bytes = File.ReadAllBytes(fitxer);
                 context.Response.OutputStream.Write(bytes, 0, bytes.Length);
