@@ -1,8 +1,6 @@
-using Actualitzador_NORVOLIO;
 using System;
 using System.Data.SQLite;
 using System.IO;
-using System.Runtime.CompilerServices;
 
 namespace Actualitzador_NORVOLIO;
 

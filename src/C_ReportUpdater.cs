@@ -1,4 +1,3 @@
-using Actualitzador_NORVOLIO;
 using System;
 using System.IO;
 using System.Reflection;

@@ -1,8 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO.Compression;
-using System.Text.Json;
-using System.Text.Json.Serialization;
 
 namespace Actualitzador_NORVOLIO;
 

@@ -1,4 +1,3 @@
-using Actualitzador_NORVOLIO;
 using Xunit;
 
 namespace Actualitzador_NORVOLIO.Tests;

@@ -1,5 +1,4 @@
 using System.Data.SQLite;
-using Actualitzador_NORVOLIO;
 using Xunit;
 
 namespace Actualitzador_NORVOLIO.Tests;
