@@ -40,8 +40,8 @@ namespace Actualitzador_NORVOLIO
 
         public async Task Actualitzar_Fitxers()
         {
-            var manifest = new C_ManifestReader();
-            var files = await manifest.GetFilesToDownload();
+            var manifestReader = new C_ManifestReader();
+            var files = await manifestReader.GetFilesToDownload();
             ProgressBar_Actualitzacio.Minimum = 0;
             ProgressBar_Actualitzacio.Maximum = 100;
             ProgressBar_Actualitzacio.Value = 0;
