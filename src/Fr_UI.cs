@@ -29,7 +29,6 @@ namespace Actualitzador_NORVOLIO
                 ListBox_Log.Items.Add($" - {file}");
             }
             await Actualitzar_Fitxers();
-            return;
         }
 
         private async void BtnActualitzar_Click(object sender, EventArgs e)
@@ -62,7 +61,6 @@ namespace Actualitzador_NORVOLIO
                 {
                    
                     ProgressBar_Actualitzacio.Value = percentatge;
-                    return;
                 });
             }
             catch (Exception ex)
