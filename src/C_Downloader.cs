@@ -49,7 +49,7 @@ class C_Downloader
     public void DownloadFiles(List<string> files, Action<int> updateProgress)
     {
         int total = files.Count;
-        int descargats = 0;
+        int descarregats = 0;
 
         foreach (var file in files)
         {
@@ -61,10 +61,10 @@ class C_Downloader
                 throw new IOException($"No s'ha pogut descarregar: {file}");
             }
 
-            descargats++;
-            int porcentatge = (int)((float)descargats / total * 100);
+            descarregats++;
+            int percentatge = (int)((float)descarregats / total * 100);
 
-            updateProgress(porcentatge);
+            updateProgress(percentatge);
         }
     }
 
